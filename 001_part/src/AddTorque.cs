@@ -56,6 +56,7 @@ public class AddTorque : MonoBehaviour {
         humanPlayerName = PlayerPrefs.GetString("HumanPlayerName");
         showUI = 0;
         gas = 0;
+        breaks = 0;
         // Picks which saved car id Update uses to choose front-wheel or four-wheel drive.
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) {
             carPrefabId = PlayerPrefs.GetInt("PlayerSetHood");

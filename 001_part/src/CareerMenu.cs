@@ -60,6 +60,7 @@ public class CareerMenu : MonoBehaviour {
                 scrollViewVector = GUI.BeginScrollView(new Rect(25, 25, 100, 100), scrollViewVector, new Rect(0, 0, 400, 400));
                 selectionGridInt = GUI.SelectionGrid(new Rect(25, 25, 100, 30), selectionGridInt, selectionStrings, 2);
                 GUI.EndScrollView();
+                if (GUI.Button(new Rect(40 * GuiScaleX, 70 * GuiScaleY, 20 * GuiScaleX, 15 * GuiScaleY), "Reset career", myStyle)) wantToReset = 1;
             }
         }
     }

@@ -21,5 +21,16 @@ public class MainMenu : MonoBehaviour {
         (menu.GetComponent("LeagueTable") as LeagueTable).enabled = false;
     }
 
+    public virtual void OnGUI() {
+        if (GUI.Button(new Rect(40 * GuiScaleX, 40 * GuiScaleY, 20 * GuiScaleX, 20 * GuiScaleY), "Career", myStyle)) {
+            enabled = false;
+            (menu.GetComponent("CareerMenu") as CareerMenu).enabled = true;
+        }
+        if (GUI.Button(new Rect(40 * GuiScaleX, 65 * GuiScaleY, 20 * GuiScaleX, 20 * GuiScaleY), "League table", myStyle)) {
+            enabled = false;
+            (menu.GetComponent("LeagueTable") as LeagueTable).enabled = true;
+        }
+    }
+
     public virtual void Enable() => (menu.GetComponent("MainMenu") as MainMenu).enabled = true;
 }

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class GeneralManager : MonoBehaviour {
+    // Set when the race's countdown ends; AddTorque drives only after it.
+    public bool raceStarted;
+    public GUIStyle myStyle = new GUIStyle();
+    public GUIStyle myTextStyle = new GUIStyle();
+}
