@@ -30,6 +30,8 @@ public class MenuTests {
 
     [Fact]
     public void CareerMenuSavesTheNameAndResetsTheCareer() {
+        ArcadeData arcade = menu.GetComponent("ArcadeData") as ArcadeData;
+        arcade.levels[0].points = 3;
         Click("Career");
         Host.typed = "A name longer than twenty-five letters";
         Click("done_0");
@@ -37,6 +39,7 @@ public class MenuTests {
         Assert.Equal(1, PlayerPrefs.GetInt("HumanPlayerNameSet"));
         Assert.Equal(900, PlayerPrefs.GetInt("PlayerCash"));
         Assert.Equal("A name longer than twenty", (menu.GetComponent("LeagueData") as LeagueData).standings[0].name);
+        Assert.Equal(0, arcade.levels[0].points);
         Assert.Equal(1, PlayerPrefs.GetInt("ArcadeDataSaved"));
 
         PlayerPrefs.SetInt("PlayerSetEngine", 2);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class GeneralManager : MonoBehaviour {
-    // Set when the race's countdown ends; AddTorque drives only after it.
+    // Set when the race starts; AddTorque drives only after it.
     public bool raceStarted;
     public GUIStyle myStyle = new GUIStyle();
     public GUIStyle myTextStyle = new GUIStyle();
