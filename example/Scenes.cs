@@ -17,7 +17,7 @@ public static class Scenes {
         return menu;
     }
 
-    // The race: the player's car, one rival and the camera; then the countdown ends and the race starts.
+    // The race: the player's car, one rival and the camera; then the race starts.
     public static AddTorque[] LoadRace() {
         AddTorque[] cars = {BuildCar("inRaceCar" + PlayerPrefs.GetString("HumanPlayerName"), 0), BuildCar("Opo1", 5)};
         GameObject camera = new GameObject("camera");

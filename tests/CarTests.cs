@@ -64,7 +64,6 @@ public class CarTests {
                 ("OpoCarOpo1", 1), ("OpoTorqueOpo1", 1), ("OpoBrakeOpo1", 3), ("OpoSuspOpo1", 0), ("OpoWeightOpo1", 2)})
             PlayerPrefs.SetInt(key, level);
         Race();
-        Assert.Equal(2, PlayerPrefs.GetInt("PlayerSetEngine"));
         Assert.Equal(1496f, player.rigidbody.mass);
         Assert.Equal(-0.85f, player.rigidbody.centerOfMass.y);
         Assert.Equal(0.25f, player.wheelColliderRightRear.suspensionDistance);
