@@ -50,6 +50,9 @@ public class CarTests {
         Assert.True(Motor(player)[2] < 0);
         Send(player, "Gas");
         Assert.True(Motor(player)[0] > 0 && Motor(player)[2] == 0);
+        player.rigidbody.velocity = new Vector3(0, 0, 0.5f);
+        Send(player, "GasStop");
+        Assert.Equal(new[] {0, 0, -151.2f, -151.2f}, Motor(player), (a, b) => System.Math.Abs(a - b) < 0.01f);
 
         Send(player, "toggleGasOn");
         Host.Send(player.gameObject, "Brake");

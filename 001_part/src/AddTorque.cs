@@ -153,9 +153,12 @@ public class AddTorque : MonoBehaviour {
                 wheelColliderLeftRear.brakeTorque = brakesVal;
                 wheelColliderRight.motorTorque = 0;
                 wheelColliderLeft.motorTorque = 0;
+                wheelColliderRightRear.motorTorque = 0;
+                wheelColliderLeftRear.motorTorque = 0;
             } else {
-                // Reverse drives only the rear wheels and releases all brakes. The front motor
-                // torque is not cleared, so any left over from gas is still applied.
+                // Reverse drives only the rear wheels and releases all brakes.
+                wheelColliderRight.motorTorque = 0;
+                wheelColliderLeft.motorTorque = 0;
                 wheelColliderLeftRear.motorTorque = -200 * engineTorqueVal * speedFactor;
                 wheelColliderRightRear.motorTorque = -200 * engineTorqueVal * speedFactor;
                 wheelColliderLeft.brakeTorque = 0;
