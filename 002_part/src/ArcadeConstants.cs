@@ -110,11 +110,11 @@ public class ArcadeConstants
 		// the previous group earns enough points.
 		levels[4].locked = true;
 		levels[4].cars = new int[3];
+		for (int i = 0; i < 3; ++i)
+			levels[4].cars[i] = 0;
 		levels[4].cars[0] = 0;
 		levels[4].cars[1] = 1;
 		levels[4].cars[2] = 0;
-		for (int i = 0; i < 3; ++i)
-			levels[4].cars[i] = 0;
 		levels[4].stage = 1;
 		levels[4].type = 2;
 		levels[4].times = new float[3];

@@ -156,9 +156,9 @@ public class ArcadeData : MonoBehaviour
 	private void checkUnlock ()
 	{
 		// Opens the four levels starting at the first locked one and marks them new. If none is
-		// locked, firstLocked stays 0 and levels 0-3 are rewritten.
+		// locked, firstLocked stays levelsCount and nothing is rewritten.
 		if (getPointsToUnlock () <= 0) {
-			int firstLocked = 0;
+			int firstLocked = levelsCount;
 			for (int i = 0; i < levelsCount; ++i) {
 				if (levels [i].locked) {
 					firstLocked = i;
@@ -166,9 +166,9 @@ public class ArcadeData : MonoBehaviour
 				}
 			}
 			
-			// Relies on locked levels starting on a multiple of four, so firstLocked+4 stays
+			// Relies on locked levels starting on a multiple of four, so a locked group lies
 			// within 24.
-			for (int i = firstLocked; i < (firstLocked + 4); ++i) {
+			for (int i = firstLocked; i < (firstLocked + 4) && i < levelsCount; ++i) {
 				levels [i].locked = false;
 				levels [i].isNew = true;
 			}
