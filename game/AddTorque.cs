@@ -19,12 +19,12 @@ public class AddTorque : MonoBehaviour {
     public float toggleGasTimer = 0;
     private object rotationy;
     /// <summary>
-    /// Held as object but always assigned a boxed int; Update only reacts when it is an int equal
-    /// to 0 or 1, so any other value leaves the wheels as they were.
+    /// 1 while held, else 0; Update only reacts to 0 or 1, so any other value leaves the wheels as
+    /// they were.
     /// </summary>
-    public object gas;
-    public object breaks;
-    private object showUI;
+    public int gas;
+    public int breaks;
+    private int showUI;
     /// <summary>
     /// Scale applied to every motor torque; stays 1 until setTorque runs from raceStarted, and
     /// keeps its last value when the saved engine level or car id has no entry.
@@ -112,7 +112,7 @@ public class AddTorque : MonoBehaviour {
         }
 
         float torque = default(float);
-        if (gas is int && ((int)gas) == 1) {
+        if (gas == 1) {
             wheelColliderLeft.brakeTorque = 0;
             wheelColliderRight.brakeTorque = 0;
             wheelColliderRightRear.brakeTorque = 0;
@@ -133,7 +133,7 @@ public class AddTorque : MonoBehaviour {
                 wheelColliderRightRear.motorTorque = torque;
                 wheelColliderLeftRear.motorTorque = torque;
             }
-        } else if ((breaks is int && ((int)breaks) == 0) && (gas is int && ((int)gas) == 0)) {
+        } else if (breaks == 0 && gas == 0) {
             if (car.audio.isPlaying == isOn) car.audio.Stop();
             wheelColliderRightRear.brakeTorque = 0;
             wheelColliderLeftRear.brakeTorque = 0;
@@ -141,7 +141,7 @@ public class AddTorque : MonoBehaviour {
             wheelColliderLeft.motorTorque = 0;
             wheelColliderRightRear.motorTorque = 0;
             wheelColliderLeftRear.motorTorque = 0;
-        } else if ((breaks is int && ((int)breaks) == 1) && (gas is int && ((int)gas) == 0)) {
+        } else if (breaks == 1 && gas == 0) {
             if (car.audio.isPlaying == isOn) car.audio.Stop();
             // Below 1 unit/s the brake input latches into reverse until Gas is pressed again;
             // above that speed it brakes normally.
