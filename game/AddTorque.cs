@@ -97,12 +97,10 @@ public class AddTorque : MonoBehaviour {
     /// treated as gas.
     /// </summary>
     public virtual void Update() {
-        bool isOn = true;
         if (generalManager != null && !generalManager.raceStarted) return;
-        float speedFactor = default(float);
         // Torque falls off above 15 units/s of speed: at 30 the factor is 0.5. At zero speed the
         // division gives infinity, which the clamp below caps to 1.
-        speedFactor = 15f / rigidbody.velocity.magnitude;
+        float speedFactor = 15f / rigidbody.velocity.magnitude;
         if (!(speedFactor <= 1f)) speedFactor = 1f;
         // Once toggleGasOn has been called, every frame cancels gas and brake input, so the car
         // only coasts.
@@ -111,7 +109,7 @@ public class AddTorque : MonoBehaviour {
             breaks = 0;
         }
 
-        float torque = default(float);
+        float torque;
         if (gas == 1) {
             wheelColliderLeft.brakeTorque = 0;
             wheelColliderRight.brakeTorque = 0;
@@ -134,7 +132,7 @@ public class AddTorque : MonoBehaviour {
                 wheelColliderLeftRear.motorTorque = torque;
             }
         } else if (breaks == 0 && gas == 0) {
-            if (car.audio.isPlaying == isOn) car.audio.Stop();
+            if (car.audio.isPlaying) car.audio.Stop();
             wheelColliderRightRear.brakeTorque = 0;
             wheelColliderLeftRear.brakeTorque = 0;
             wheelColliderRight.motorTorque = 0;
@@ -142,7 +140,7 @@ public class AddTorque : MonoBehaviour {
             wheelColliderRightRear.motorTorque = 0;
             wheelColliderLeftRear.motorTorque = 0;
         } else if (breaks == 1 && gas == 0) {
-            if (car.audio.isPlaying == isOn) car.audio.Stop();
+            if (car.audio.isPlaying) car.audio.Stop();
             // Below 1 unit/s the brake input latches into reverse until Gas is pressed again;
             // above that speed it brakes normally.
             if (!(Mathf.Abs(car.rigidbody.velocity.magnitude) > 1f)) isRevShift = 1;
@@ -191,8 +189,8 @@ public class AddTorque : MonoBehaviour {
     public virtual void toggleGasOn() => toggleGas = 1;
 
     public virtual void setTorque() {
-        int engineLevel = default(int);
-        int carId = default(int);
+        int engineLevel;
+        int carId;
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) {
             engineLevel = PlayerPrefs.GetInt("PlayerSetEngine");
             carId = PlayerPrefs.GetInt("PlayerSetHood");
@@ -201,7 +199,7 @@ public class AddTorque : MonoBehaviour {
             carId = PlayerPrefs.GetInt("OpoCar" + car.name);
         }
 
-        float carFactor = default(float);
+        float carFactor = 0;
         if (carId == 0) carFactor = 0.72f;
         if (carId == 1) carFactor = 0.74f;
         if (carId == 2) carFactor = 0.8f;
@@ -218,7 +216,7 @@ public class AddTorque : MonoBehaviour {
     }
 
     public virtual void setBrakes() {
-        int brakeLevel = default(int);
+        int brakeLevel;
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) {
             brakeLevel = PlayerPrefs.GetInt("PlayerSetBrakes");
             if (brakeLevel == 0) brakesVal = 300;
@@ -233,8 +231,8 @@ public class AddTorque : MonoBehaviour {
     }
 
     public virtual void setSuspension() {
-        int carId = default(int);
-        int suspensionLevel = default(int);
+        int carId;
+        int suspensionLevel;
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) {
             carId = PlayerPrefs.GetInt("PlayerSetHood");
             suspensionLevel = PlayerPrefs.GetInt("PlayerSetSuspension");
@@ -369,7 +367,7 @@ public class AddTorque : MonoBehaviour {
     }
 
     public virtual void setCenterOfMass() {
-        int carId = default(int);
+        int carId;
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) carId = PlayerPrefs.GetInt("PlayerSetHood"); else carId = PlayerPrefs.GetInt("OpoCar" + car.name);
         // Fallback for car ids outside 0–5; every listed id lowers the centre of mass and clears
         // the forward offset.
@@ -383,8 +381,8 @@ public class AddTorque : MonoBehaviour {
     }
 
     public virtual void setWeight() {
-        int carId = default(int);
-        int weightLevel = default(int);
+        int carId;
+        int weightLevel;
         if (car.name.CompareTo("inRaceCar" + humanPlayerName) == 0) {
             carId = PlayerPrefs.GetInt("PlayerSetHood");
             weightLevel = PlayerPrefs.GetInt("PlayerSetWeight");

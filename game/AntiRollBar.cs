@@ -8,7 +8,7 @@ public class AntiRollBar : MonoBehaviour {
     public float AntiRoll = 5000f;
 
     public virtual void FixedUpdate() {
-        WheelHit hit = default(WheelHit);
+        WheelHit hit;
         float travelLeft = 1f;
         float travelRight = 1f;
         bool groundedLeft = WheelL.GetGroundHit(out hit);

@@ -86,7 +86,7 @@ public class ArcadeData : MonoBehaviour
 			if (levels [i].locked) {
 				if (i < 1)
 					i = 1;
-				return (int)(i / 4) + 1;
+				return i / 4 + 1;
 			}
 		}
 		
