@@ -87,7 +87,7 @@ public class ArcadeTests {
         Assert.True(arcade.playerHasCar(3));
         Assert.Equal(2, arcade.playerHasPart(3, 1));
         arcade.resetData();
-        for (int i = 0; i < 24; i++) Assert.True(arcade.levels[i].points == 0 && arcade.levels[i].locked == (i >= 4));
+        for (int i = 0; i < arcade.levelsCount; i++) Assert.True(arcade.levels[i].points == 0 && arcade.levels[i].locked == (i >= 4));
         Assert.Equal(0, PlayerPrefs.GetInt("hasGoldCup"));
         Assert.Equal(1, PlayerPrefs.GetInt("ArcadeLevel4locked"));
         Assert.False(arcade.playerHasCar(3));
